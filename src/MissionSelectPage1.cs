@@ -64,7 +64,7 @@ public class MissionSelectPage1 : MonoBehaviour {
 		missionPosArray = new float[12]{0.0f,-1.5f,-3.5f,-5.5f,-7.5f,-9.5f,-11.5f,-13.5f,-15.5f,-17.5f,-19.5f,-21.5f};
 		levels = GameObject.Find("Levels");
 		_levelsPos = levels.transform.position;
-		totalUnlockedLevels = PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions);
+		totalUnlockedLevels = PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions, 1);
 		title = GameObject.Find("Title").guiTexture;
 		SetToScaleController(title);
 		backBtn = GameObject.Find("BackBtn").guiTexture;

@@ -162,8 +162,9 @@ public class UpgradePage : MonoBehaviour {
 			MovingControls(Input.mousePosition);	
 		}
 		// clickCount runs from 0 down to -4, so -clickCount is the shown gun index; a gun at index
-		// n is unlocked when the saved unlockdGuns count is at least n + 1.
-		if(-clickCount == 0 && PlayerPrefs.GetInt(GameEnums.unlockdGuns) >= 1 ){
+		// n is unlocked when the saved unlockdGuns count is at least n + 1; gun 1 is the player's
+		// from the start, so nothing saved counts as 1.
+		if(-clickCount == 0 && PlayerPrefs.GetInt(GameEnums.unlockdGuns, 1) >= 1 ){
 			lock2.gameObject.SetActive(false);
 			gunMessage.guiTexture.enabled = false;
 			// Runs every frame, so the shown unlocked gun is saved as the active gun as soon as it
@@ -187,8 +188,8 @@ public class UpgradePage : MonoBehaviour {
 			PlayerPrefs.SetInt(GameEnums.currentGunActive,4);
 		}else{
 			lock2.gameObject.SetActive(true);
-			// Message arrays are offset by one: index 1 maps to message 0. On gun 0 with fewer
-			// than one unlocked gun, the index would be -1.
+			// Message arrays are offset by one: index 1 maps to message 0, as gun 1 has no unlock
+			// message.
 			gunMessage.guiTexture.texture = gunUnlockMessage[(-clickCount)-1];
 			gunMessage.guiTexture.enabled = true;
 		}
