@@ -118,9 +118,9 @@ public class MissionSelectPage1 : MonoBehaviour {
 		ScrollPrewBtn.gameObject.SetActive(false);
 		
 		// The row and buttons slide into place after a 0.8 s delay.
-		iTween.MoveTo(levels.gameObject,iTween.Hash("x",_levelsPos.x,"y",_levelsPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		iTween.MoveTo(mGamesBtn.gameObject,iTween.Hash("x",0.76,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		iTween.MoveTo(backBtn.gameObject,iTween.Hash("x",0.02,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
+		iTween.MoveTo(levels.gameObject,iTween.Hash("x",_levelsPos.x,"y",_levelsPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		iTween.MoveTo(mGamesBtn.gameObject,iTween.Hash("x",0.76,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		iTween.MoveTo(backBtn.gameObject,iTween.Hash("x",0.02,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
 	}
 	
 	// Update is called once per frame
@@ -148,7 +148,7 @@ public class MissionSelectPage1 : MonoBehaviour {
 		if(backBtn.GetScreenRect().Contains(position)){
 			Application.LoadLevel("UpgradePage");
 		}
-		if(mGamesBtn.GetScreenRect().Contains(position)){
+		if(mGamesBtn.GetScreenRect().Contains(position) && OBMENOAdsManager.Instance){
 			OBMENOAdsManager.Instance.ShowMoreGames();
 		}
 		// The screen rect is hit-tested even when the button is hidden, so the active check is

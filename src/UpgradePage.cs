@@ -211,7 +211,7 @@ public class UpgradePage : MonoBehaviour {
 		if(backBtn.GetScreenRect().Contains(position)){
 			Application.LoadLevel("MenuPage");
 		}
-		if(moregameBtn.GetScreenRect().Contains(position)){
+		if(moregameBtn.GetScreenRect().Contains(position) && OBMENOAdsManager.Instance){
 			OBMENOAdsManager.Instance.ShowMoreGames();
 		}
 		if(ScrollPrewBtn.GetScreenRect().Contains(position) && ScrollPrewBtn.gameObject.activeInHierarchy){

@@ -44,7 +44,8 @@ public class JobTests {
 		Run("tap NextBtn");
 		Assert.Equal("MissionSelectPage", Application.loadedLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt(GameEnums.currentGunActive, -1));
-		Run("load UpgradePage", "wait 2", "tap BackBtn");
+		OBMENOAdsManager.Instance = null;
+		Run("load UpgradePage", "wait 2", "tap moreGames", "tap BackBtn");
 		Assert.Equal("MenuPage", Application.loadedLevelName);
 	}
 
@@ -85,7 +86,8 @@ public class JobTests {
 		Run("tap BTN_Start");
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("level1", Loading.levelName);
-		Run("load MissionSelectPage", "wait 2", "tap BackBtn");
+		OBMENOAdsManager.Instance = null;
+		Run("load MissionSelectPage", "wait 2", "tap moreGames", "tap BackBtn");
 		Assert.Equal("UpgradePage", Application.loadedLevelName);
 	}
 
