@@ -1,5 +1,5 @@
-// The jobs, driven through the example host's commands as a user types them. They share the engine
-// stand-in's static state, so they run one after another and each starts clean.
+// The screens and their rules, driven through the example host's commands as a user types them.
+// They share the engine stand-in's static state, so they run one after another and each starts clean.
 using System;
 using System.IO;
 using System.Linq;
@@ -8,8 +8,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests {
-	public JobTests() {
+public class GameTests {
+	public GameTests() {
 		PlayerPrefs.saved.Clear();
 		Status.zombieCount = 0;
 		Loading.levelName = "Loading";
