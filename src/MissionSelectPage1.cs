@@ -157,8 +157,7 @@ public class MissionSelectPage1 : MonoBehaviour {
 			// Scrolling back moves clickCount toward 0. At 0 the back-scroll button is hidden.
 			clickCount = clickCount + 1;
 			ScrollNextBtn.gameObject.SetActive(true);
-			Vector3 levelPos =levels.transform.position;
-			if( levelPos.x!=0){
+			if( levels.transform.position.x!=0){
 				if(clickCount==0){
 					ScrollPrewBtn.gameObject.SetActive(false);
 				}

@@ -220,9 +220,8 @@ public class UpgradePage : MonoBehaviour {
 			clickCount++;
 			ScrollNextBtn.gameObject.SetActive(true);
 			
-			Vector3 _gunPos = Guns.transform.position;
 			// No move when the strip already sits at x = 0, the first gun.
-			if(_gunPos.x != 0){
+			if(Guns.transform.position.x != 0){
 				if(clickCount == 0){
 					ScrollPrewBtn.gameObject.SetActive(false);
 				}
